@@ -163,12 +163,14 @@ namespace testGridview260203
                 if (movedTo != null && movedTo.RowInfo != null)
                 {
                     dragFinishedRowIndex = movedTo.RowIndex;
-                    // A range is toggled when Shift is held with an armed anchor, or when the
-                    // release lands on a different row than the press. A release outside any data
+                    // A range is toggled when Shift is held with an armed anchor, from the anchor
+                    // to the press row, or when the release lands on a different row than the
+                    // press, from the press row to the release row. A release outside any data
                     // cell toggles nothing.
                     if (isShiftKeyPressed && previousePair.Key != -1 && previousePair.Value)
                     {
                         checkAllFromLastCheked = true;
+                        dragFinishedRowIndex = previousePair.Key;
                     }
                     else
                     {
@@ -209,8 +211,8 @@ namespace testGridview260203
                 bool checkCur = true;
                 // Min and Max let the range run in either direction; for example, anchor 7 and
                 // press 3 cover rows 3 to 7.
-                for (int cntR = Math.Min(previouseIndex, previousePair.Key); 
-                     cntR <= Math.Max(previouseIndex, previousePair.Key); cntR++)
+                for (int cntR = Math.Min(previouseIndex, dragFinishedRowIndex); 
+                     cntR <= Math.Max(previouseIndex, dragFinishedRowIndex); cntR++)
                 {
                     GridViewRowInfo curRow = radGridViewMain.Rows[cntR];
 
@@ -231,8 +233,8 @@ namespace testGridview260203
                     }
 
                 }
-                for (int cntR = Math.Min(previouseIndex, previousePair.Key); 
-                     cntR <= Math.Max(previouseIndex, previousePair.Key); cntR++)
+                for (int cntR = Math.Min(previouseIndex, dragFinishedRowIndex); 
+                     cntR <= Math.Max(previouseIndex, dragFinishedRowIndex); cntR++)
                 {
                     GridViewRowInfo curRow = radGridViewMain.Rows[cntR];
                     curRow.Cells["Selected"].Value = !checkCur;
