@@ -67,12 +67,15 @@ namespace testGridview260203
             gridViewDecimalColumn1.HeaderText = "LayerIndex";
             gridViewDecimalColumn1.Name = "LayerIndex";
             gridViewDecimalColumn1.Width = 264;
+            gridViewTextBoxColumn1.FieldName = "Name";
             gridViewTextBoxColumn1.HeaderText = "Name";
             gridViewTextBoxColumn1.Name = "Name";
             gridViewTextBoxColumn1.Width = 264;
+            gridViewTextBoxColumn2.FieldName = "Description";
             gridViewTextBoxColumn2.HeaderText = "Description";
             gridViewTextBoxColumn2.Name = "Description";
             gridViewTextBoxColumn2.Width = 264;
+            gridViewCheckBoxColumn1.FieldName = "Selected";
             gridViewCheckBoxColumn1.HeaderText = "Selected";
             gridViewCheckBoxColumn1.Name = "Selected";
             this.radGridViewMain.MasterTemplate.Columns.AddRange(new Telerik.WinControls.UI.GridViewDataColumn[] {

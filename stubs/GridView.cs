@@ -35,7 +35,7 @@ namespace Telerik.WinControls.UI
 
     public class GridViewDataColumn
     {
-        /// <summary>The bound property; the column's Name where this is empty.</summary>
+        /// <summary>The bound property.</summary>
         public string FieldName { get; set; }
         public string HeaderText { get; set; }
         public string Name { get; set; }
@@ -106,8 +106,7 @@ namespace Telerik.WinControls.UI
             Item = item;
             foreach (GridViewDataColumn column in grid.MasterTemplate.Columns)
             {
-                Cells[column.Name] = new GridViewCellInfo(this, TypeDescriptor.GetProperties(item)[
-                    string.IsNullOrEmpty(column.FieldName) ? column.Name : column.FieldName]);
+                Cells[column.Name] = new GridViewCellInfo(this, TypeDescriptor.GetProperties(item)[column.FieldName]);
             }
         }
 
