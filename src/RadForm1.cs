@@ -48,8 +48,6 @@ namespace testGridview260203
         {
             if (e != null && e.RowElement != null)
             {
-                Color notRearrangedRowBackColor = Color.FromArgb(41, 41, 41);
-
                 // Selected rows fall back to theme colours. The mouse handlers clear the selection
                 // so that the state colours stay visible.
                 if (e.RowElement.IsSelected)
@@ -126,8 +124,6 @@ namespace testGridview260203
             {
                 if (0 <= currentMouseDownCell.RowIndex)
                 {
-                    bool isSelected = Convert.ToBoolean(radGridViewMain.Rows[currentMouseDownCell.RowIndex].Cells["Selected"].Value?.ToString());
-
                     previouseIndex = currentMouseDownCell.RowIndex;
                     // Only the first press after a reset sets the anchor.
                     if (previousePair.Key == -1 && !previousePair.Value)
