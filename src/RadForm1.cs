@@ -152,13 +152,13 @@ namespace testGridview260203
                     (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
             bool checkAllFromLastCheked = false;
 
-            int dragFinishedRowIndex = -1;
+            int rangeEndRowIndex = -1;
             if (0 <= previouseIndex)
             {
                 GridDataCellElement movedTo = radGridViewMain.ElementTree.GetElementAtPoint(e.Location) as GridDataCellElement;
                 if (movedTo != null && movedTo.RowInfo != null)
                 {
-                    dragFinishedRowIndex = movedTo.RowIndex;
+                    rangeEndRowIndex = movedTo.RowIndex;
                     // A range is toggled when Shift is held with an armed anchor, from the anchor
                     // to the press row, or when the release lands on a different row than the
                     // press, from the press row to the release row. A release outside any data
@@ -166,7 +166,7 @@ namespace testGridview260203
                     if (isShiftKeyPressed && previousePair.Key != -1 && previousePair.Value)
                     {
                         checkAllFromLastCheked = true;
-                        dragFinishedRowIndex = previousePair.Key;
+                        rangeEndRowIndex = previousePair.Key;
                     }
                     else
                     {
@@ -207,8 +207,8 @@ namespace testGridview260203
                 bool checkCur = true;
                 // Min and Max let the range run in either direction; for example, anchor 7 and
                 // press 3 cover rows 3 to 7.
-                for (int cntR = Math.Min(previouseIndex, dragFinishedRowIndex); 
-                     cntR <= Math.Max(previouseIndex, dragFinishedRowIndex); cntR++)
+                for (int cntR = Math.Min(previouseIndex, rangeEndRowIndex); 
+                     cntR <= Math.Max(previouseIndex, rangeEndRowIndex); cntR++)
                 {
                     GridViewRowInfo curRow = radGridViewMain.Rows[cntR];
 
@@ -229,8 +229,8 @@ namespace testGridview260203
                     }
 
                 }
-                for (int cntR = Math.Min(previouseIndex, dragFinishedRowIndex); 
-                     cntR <= Math.Max(previouseIndex, dragFinishedRowIndex); cntR++)
+                for (int cntR = Math.Min(previouseIndex, rangeEndRowIndex); 
+                     cntR <= Math.Max(previouseIndex, rangeEndRowIndex); cntR++)
                 {
                     GridViewRowInfo curRow = radGridViewMain.Rows[cntR];
                     curRow.Cells["Selected"].Value = !checkCur;
